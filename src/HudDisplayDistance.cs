@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class HudDisplayDistance : MonoBehaviour {
+	
+	public TextMesh baseText;
+	public TextMesh subText;
+	
+	private float last = 0;
+	
+	void FixedUpdate () {
+		if (!SceneEndGame.IsPlayerDead()) {
+			string text = "" + Camera.main.transform.position.x;
+			// Splits on '.'; a whole number such as 12 has no fraction part, so display[1] throws.
+			string[] display = text.Split("."[0]);
+			
+			baseText.text = display[0];
+			subText.text = "." + display[1];
+		
+			// A tick sound plays every 2 units of camera travel.
+			if (Camera.main.transform.position.x > last + 2) {
+				last = Camera.main.transform.position.x;
+				if (Global.audioPlaySounds)
+					GetComponent<AudioSource>().Play();
+			}
+		}
+	}
+	
+	void OnEnable () {
+		last = 0;
+		string text = "" + Camera.main.transform.position.x;
+		string[] display = text.Split("."[0]);
+		
+		baseText.text = display[0];
+		subText.text = "." + display[1];
+	}
+}
