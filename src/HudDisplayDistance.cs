@@ -10,8 +10,8 @@ public class HudDisplayDistance : MonoBehaviour {
 	void FixedUpdate () {
 		if (!SceneEndGame.IsPlayerDead()) {
 			string text = "" + Camera.main.transform.position.x;
-			// Splits on '.'; a whole number such as 12 has no fraction part, so display[1] throws.
-			string[] display = text.Split("."[0]);
+			// Splits on '.'; a whole number such as 12 is given a fraction part of 0.
+			string[] display = (text + ".0").Split("."[0]);
 			
 			baseText.text = display[0];
 			subText.text = "." + display[1];
@@ -28,7 +28,7 @@ public class HudDisplayDistance : MonoBehaviour {
 	void OnEnable () {
 		last = 0;
 		string text = "" + Camera.main.transform.position.x;
-		string[] display = text.Split("."[0]);
+		string[] display = (text + ".0").Split("."[0]);
 		
 		baseText.text = display[0];
 		subText.text = "." + display[1];

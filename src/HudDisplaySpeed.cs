@@ -17,7 +17,7 @@ public class HudDisplaySpeed : MonoBehaviour {
 		if (!displayTopSavedVelocity) {
 			if (!displayTopVelocity && !displayTopVelocityFromGlobal) {
 				string text = "" + Camera.main.transform.position.x;
-				string[] display = text.Split("."[0]);
+				string[] display = (text + ".0").Split("."[0]);
 				
 				baseText.text = display[0];
 				subText.text = "." + display[1];
@@ -29,7 +29,7 @@ public class HudDisplaySpeed : MonoBehaviour {
 						Global.topScore = topSpeed;
 						
 						string text = "" + Camera.main.transform.position.x;
-						string[] display = text.Split("."[0]);
+						string[] display = (text + ".0").Split("."[0]);
 						
 						baseText.text = display[0];
 						subText.text = "." + display[1];
@@ -37,7 +37,7 @@ public class HudDisplaySpeed : MonoBehaviour {
 				}
 				if (displayTopVelocityFromGlobal) {
 					string text = "" + Global.topScore;
-					string[] display = text.Split("."[0]);
+					string[] display = (text + ".0").Split("."[0]);
 					
 					baseText.text = display[0];
 					subText.text = "." + display[1];
@@ -56,7 +56,7 @@ public class HudDisplaySpeed : MonoBehaviour {
 					PlayerPrefs.Save();
 			}
 			string text = "" + PlayerPrefs.GetFloat("TOPSCORE");
-			string[] display = text.Split("."[0]);
+			string[] display = (text + ".0").Split("."[0]);
 			
 			baseText.text = display[0];
 			subText.text = "." + display[1];

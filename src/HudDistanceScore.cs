@@ -20,7 +20,7 @@ public class HudDistanceScore : MonoBehaviour {
 			float distance = PlayerPrefs.GetFloat("TOP_DISTANCE");
 			// Zero means nothing has been saved yet, so the existing text is left as it is.
 			if (distance != 0) {
-				string[] text = distance.ToString().Split("."[0]);
+				string[] text = (distance + ".0").Split("."[0]);
 				baseText.text = text[0];
 				subText.text = "." + text[1];
 			}

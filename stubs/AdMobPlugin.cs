@@ -1,0 +1,30 @@
+// Stand-in for the AdMob plug-in: it shows no ads; it logs each call and whether the banner is shown.
+using UnityEngine;
+
+public class AdMobPlugin : MonoBehaviour
+{
+	public enum AdSize { SMART_BANNER }
+
+	bool shown;
+
+	public void CreateBanner(string adUnitId, AdSize adSize, bool isTopPosition, string interstitialId, bool isTestDevice)
+	{
+		Debug.Log("AdMob: CreateBanner " + adSize + (isTopPosition ? " top" : " bottom") + Shown());
+	}
+
+	public void RequestAd() { Debug.Log("AdMob: RequestAd" + Shown()); }
+
+	public void ShowBanner()
+	{
+		shown = true;
+		Debug.Log("AdMob: ShowBanner" + Shown());
+	}
+
+	public void HideBanner()
+	{
+		shown = false;
+		Debug.Log("AdMob: HideBanner" + Shown());
+	}
+
+	string Shown() { return shown ? " (banner shown)" : " (banner hidden)"; }
+}
