@@ -257,7 +257,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Bodies fall and move; pairs of colliders that now overlap, and did not before,
-		/// get OnTriggerEnter2D or OnCollisionEnter2D; a body on a solid collider rests.</summary>
+		/// get OnTriggerEnter2D or OnCollisionEnter2D; a body on a solid collider with no body rests.</summary>
 		static void Physics2D()
 		{
 			List<Rigidbody2D> bodies = Active().SelectMany(g => g.components).OfType<Rigidbody2D>().ToList();
@@ -278,10 +278,11 @@ namespace UnityEngine
 					if (ba == bb || !a.Overlaps(b)) continue;
 					now.Add((a, b));
 					bool trigger = a.isTrigger || b.isTrigger;
-					foreach (Rigidbody2D body in new[] { ba, bb }.Where(r => !trigger && r != null && !r.isKinematic))
+					Rigidbody2D resting = trigger ? null : ba == null ? bb : bb == null ? ba : null;
+					if (resting != null && !resting.isKinematic)
 					{
-						body.resting = true;
-						body.velocity = Vector2.zero;
+						resting.resting = true;
+						resting.velocity = Vector2.zero;
 					}
 					if (touching.Contains((a, b))) continue;
 					Collide(a, b, trigger);
