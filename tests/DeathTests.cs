@@ -30,6 +30,8 @@ public class DeathTests : Launch
 		Assert.Equal(((int)best).ToString(), Text("BestDistanceWhole"));
 		Assert.Equal(((int)PlayerPrefs.GetFloat("TOPSCORE")).ToString(), Text("TopScoreWhole"));
 		Assert.Null(Find("RestartButton"));
+		Assert.NotNull(Find("DeathSignIn"));
+		Assert.Null(Find("DeathLeaderboard"));
 		Do("wait 1");
 		Assert.NotNull(Find("RestartButton"));
 	}
@@ -48,6 +50,8 @@ public class DeathTests : Launch
 		Do("wait 1");
 		Assert.Equal(((int)Camera.main.transform.position.x).ToString(), Text("DistanceWhole"));
 		Assert.InRange(Camera.main.transform.position.x, 10, 13);
+		Do("wait 0.5");
+		Assert.Null(Find("GetReady"));
 		Spawn("barrier", 3);
 		Do("wait 3.5", "tap MenuButton");
 		Assert.NotNull(Find("PlayButton"));

@@ -49,8 +49,11 @@ public class RunTests : Launch
 		Do("wait 0.02");
 		Transform zombie = GameObject.FindGameObjectsWithTag("Zombie").Select(g => g.transform).Single(t => t.parent.name == "Elements");
 		Assert.Equal(barrier.position.x + 6, zombie.position.x, 2);
+		Do("wait 1");
+		Assert.True(zombie.GetComponent<Animation>().IsPlaying("walk") || zombie.GetComponent<Animation>().IsPlaying("lurch"));
 		Find("SCENE").transform.position += new Vector3(100, 0, 0);
 		Do("wait 0.04");
+		Assert.Equal(90, X("Ground1"));
 		Assert.False(barrier.gameObject.activeSelf);
 		Assert.False(zombie.gameObject.activeSelf);
 		Assert.Same(barrier, Spawn("barrier", 30));
@@ -63,6 +66,7 @@ public class RunTests : Launch
 		SwipeUp();
 		float held = 0, released = 0;
 		for (int i = 0; i < 30; i++) { Do("wait 0.02"); held = System.Math.Max(held, Y("Dasher")); }
+		Assert.True(Camera.main.transform.position.y > 0.3f);
 		Do("release", "wait 1.5");
 		Assert.Equal(-2.729826f, Y("Dasher"));
 		Assert.True(Global.dasher.isGrounded);

@@ -17,6 +17,10 @@ public class ZombieTests : Launch
 		Assert.StartsWith("zombieDie", zombie.GetComponent<AudioSource>().clip.name);
 		Assert.True(zombie.GetComponent<SceneTouchZombieKill>().deathParticles.isPlaying);
 		Assert.True(Camera.main.GetComponent<CameraShake>().multiply > 0);
+		PathologicalGames.PoolManager.Pools["Elements"].Despawn(zombie);
+		Assert.Same(zombie, Spawn("zombie", 1));
+		Do("wait 0.04");
+		Assert.Equal(2, Global.killedZombies);
 	}
 
 	[Fact]

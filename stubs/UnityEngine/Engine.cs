@@ -176,6 +176,7 @@ namespace UnityEngine
 				{
 					Disable(c);
 					if (c is MonoBehaviour m) m.StopAllCoroutines();
+					touching.RemoveWhere(pair => pair.Item1 == c || pair.Item2 == c);
 				}
 			}
 			foreach (Transform child in g.transform.children.ToList())
