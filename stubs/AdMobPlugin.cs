@@ -7,9 +7,9 @@ public class AdMobPlugin : MonoBehaviour
 
 	bool shown;
 
-	public void CreateBanner(string adUnitId, AdSize adSize, bool isTopPosition, string interstitialId, bool isTestDevice)
+	public void CreateBanner(string adUnitId, AdSize adSize, bool flag, string secondId, bool secondFlag)
 	{
-		Debug.Log("AdMob: CreateBanner " + adSize + (isTopPosition ? " top" : " bottom") + Shown());
+		Debug.Log("AdMob: CreateBanner " + adSize + Shown());
 	}
 
 	public void RequestAd() { Debug.Log("AdMob: RequestAd" + Shown()); }

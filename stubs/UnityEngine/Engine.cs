@@ -100,9 +100,9 @@ namespace UnityEngine
 			Message("Update");
 			foreach (Coroutine c in coroutines.ToList())
 			{
-				if (!c.done && c.owner.gameObject.activeInHierarchy && !c.owner.destroyed && (c.frame == frame || Time.time + 1e-4 < c.until))
-					continue;
-				if (c.done || !c.owner.gameObject.activeInHierarchy || c.owner.destroyed || !c.Step())
+				bool alive = !c.done && !c.owner.destroyed && c.owner.gameObject.activeInHierarchy;
+				if (alive && (c.frame == frame || Time.time + 1e-4 < c.until)) continue;
+				if (!alive || !c.Step())
 				{
 					coroutines.Remove(c);
 					c.owner.coroutines.Remove(c);

@@ -210,8 +210,11 @@ namespace UnityEngine
 				return null;
 			}
 			Coroutine coroutine = new Coroutine { owner = this, routine = routine };
-			coroutines.Add(coroutine);
-			if (coroutine.Step()) Engine.coroutines.Add(coroutine);
+			if (coroutine.Step())
+			{
+				coroutines.Add(coroutine);
+				Engine.coroutines.Add(coroutine);
+			}
 			return coroutine;
 		}
 
@@ -222,7 +225,7 @@ namespace UnityEngine
 		{
 			object[] args = value == null ? new object[0] : new[] { value };
 			if (!gameObject.activeInHierarchy)
-				return StartCoroutine((IEnumerator)null);
+				return StartCoroutine((IEnumerator)null); // logs that the object is inactive
 			IEnumerator routine = Engine.Send(this, methodName, args) as IEnumerator;
 			return routine == null ? null : StartCoroutine(routine);
 		}
