@@ -16,17 +16,18 @@ namespace UnityEngine
 			get { return Engine.Active().Where(g => g.tag == "MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled); }
 		}
 
+		/// <summary>World units per screen pixel.</summary>
+		float unit { get { return orthographicSize / (Screen.height / 2f); } }
+
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			Vector3 p = transform.position;
-			float unit = orthographicSize / (Screen.height / 2f);
 			return new Ray(new Vector3(p.x + (position.x - Screen.width / 2f) * unit, p.y + (position.y - Screen.height / 2f) * unit, p.z), new Vector3(0, 0, 1));
 		}
 
 		public Vector3 WorldToScreenPoint(Vector3 position)
 		{
 			Vector3 d = position - transform.position;
-			float unit = orthographicSize / (Screen.height / 2f);
 			return new Vector3(Screen.width / 2f + d.x / unit, Screen.height / 2f + d.y / unit, d.z);
 		}
 	}
@@ -51,9 +52,8 @@ namespace UnityEngine
 			float nearest = float.MaxValue;
 			foreach (BoxCollider box in Engine.Active().SelectMany(g => g.components).OfType<BoxCollider>().Where(b => b.enabled))
 			{
-				Vector3 s = box.transform.lossyScale, p = box.transform.position;
-				Vector3 c = p + new Vector3(box.center.x * s.x, box.center.y * s.y, box.center.z * s.z);
-				Vector3 half = new Vector3(System.Math.Abs(box.size.x * s.x), System.Math.Abs(box.size.y * s.y), System.Math.Abs(box.size.z * s.z)) / 2;
+				Vector3 s = box.transform.lossyScale, c = box.transform.position + Vector3.Scale(box.center, s), size = Vector3.Scale(box.size, s);
+				Vector3 half = new Vector3(System.Math.Abs(size.x), System.Math.Abs(size.y), System.Math.Abs(size.z)) / 2;
 				float front = c.z - half.z;
 				if (System.Math.Abs(ray.origin.x - c.x) <= half.x && System.Math.Abs(ray.origin.y - c.y) <= half.y
 					&& c.z + half.z >= ray.origin.z && front < nearest)
@@ -86,7 +86,7 @@ namespace UnityEngine
 		{
 			Vector3 s = transform.lossyScale;
 			half = new Vector2(System.Math.Abs(size.x * s.x) / 2, System.Math.Abs(size.y * s.y) / 2);
-			return transform.position + new Vector3(offset.x * s.x, offset.y * s.y, 0);
+			return transform.position + Vector3.Scale(offset, s);
 		}
 	}
 

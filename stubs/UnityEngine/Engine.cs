@@ -176,7 +176,7 @@ namespace UnityEngine
 				{
 					Disable(c);
 					if (c is MonoBehaviour m) m.StopAllCoroutines();
-					touching.RemoveWhere(pair => pair.Item1 == c || pair.Item2 == c);
+					if (c is BoxCollider2D) touching.RemoveWhere(pair => pair.Item1 == c || pair.Item2 == c);
 				}
 			}
 			foreach (Transform child in g.transform.children.ToList())
@@ -270,12 +270,13 @@ namespace UnityEngine
 			}
 			foreach (Rigidbody2D b in bodies) b.resting = false;
 			List<BoxCollider2D> colliders = Active().SelectMany(g => g.components).OfType<BoxCollider2D>().Where(c => c.enabled).ToList();
+			List<Rigidbody2D> bodyOf = colliders.Select(Body).ToList();
 			HashSet<(BoxCollider2D, BoxCollider2D)> now = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < colliders.Count; i++)
 				for (int j = i + 1; j < colliders.Count; j++)
 				{
 					BoxCollider2D a = colliders[i], b = colliders[j];
-					Rigidbody2D ba = Body(a), bb = Body(b);
+					Rigidbody2D ba = bodyOf[i], bb = bodyOf[j];
 					if (ba == bb || !a.Overlaps(b)) continue;
 					now.Add((a, b));
 					bool trigger = a.isTrigger || b.isTrigger;

@@ -269,8 +269,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				Vector3 s = parent == null ? new Vector3(1, 1, 1) : parent.lossyScale;
-				return new Vector3(s.x * localScale.x, s.y * localScale.y, s.z * localScale.z);
+				return parent == null ? localScale : Vector3.Scale(parent.lossyScale, localScale);
 			}
 		}
 
@@ -278,9 +277,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				if (parent == null) return localPosition;
-				Vector3 s = parent.lossyScale;
-				return parent.position + new Vector3(s.x * localPosition.x, s.y * localPosition.y, s.z * localPosition.z);
+				return parent == null ? localPosition : parent.position + Vector3.Scale(parent.lossyScale, localPosition);
 			}
 			set
 			{
