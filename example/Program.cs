@@ -37,6 +37,7 @@ public static class Program
 			Engine.Frame();
 			Engine.Release();
 			Engine.Frame();
+			Engine.Frame();
 		}
 		else if (command == "touch" && words.Length == 3 && float.TryParse(words[1], out float x) && float.TryParse(words[2], out float y))
 		{
@@ -48,7 +49,7 @@ public static class Program
 			Engine.Release();
 			Engine.Frame();
 		}
-		else if ((command == "keydown" || command == "keyup") && words.Length == 2 && Enum.TryParse(words[1], out KeyCode key) && Enum.IsDefined(key))
+		else if ((command == "keydown" || command == "keyup") && words.Length == 2 && Enum.TryParse(words[1], out KeyCode key) && Enum.IsDefined(key) && key != KeyCode.None)
 		{
 			if (command == "keydown") Engine.KeyDown(key);
 			else Engine.KeyUp(key);

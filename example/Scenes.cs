@@ -93,6 +93,9 @@ public static class Scenes
 		hordeChow.chowSounds = new[] { Sound("chow1"), Sound("chow2") };
 		GameObject hordeDust = Particles("hordeDust", horde).gameObject;
 		hordeDust.SetActive(false);
+		CommonActivate dustOnStart = horde.AddComponent<CommonActivate>();
+		dustOnStart.onStart = true;
+		dustOnStart.objects = new[] { hordeDust };
 
 		GameObject hud = Obj("GameHud", gameComponents);
 		GameObject distance = Obj("Distance", hud, -6, 4);
@@ -160,13 +163,13 @@ public static class Scenes
 		GameObject getReady = Text("GetReady", cameraObject, 0, 2, "Get ready!", false);
 		getReady.transform.localPosition = new Vector3(0, 2, 10);
 		getReady.AddComponent<CommonDisableAfterTime>().disableTime = 1.5f;
-		play.revealOnStart = new[] { hordeDust, getReady };
+		play.revealOnStart = new[] { getReady };
 
 		GameObject death = Obj("DeathScreen", cameraObject, 0, 0, 10, active: false);
 		CommonActivate deathButtons = death.AddComponent<CommonActivate>();
 		Text("Title", death, 0, 3, "You were eaten").AddComponent<CommonScaleOnStart>().curve = Curve(0, 0, 0.3f, 1);
 		HudButton restart = Button("RestartButton", death, -3, 0.5f, "Retry", restartGame);
-		restart.revealOnStart = new[] { hordeDust, getReady };
+		restart.revealOnStart = new[] { getReady };
 		HudButton toMenu = Button("MenuButton", death, 3, 0.5f, "Menu", restartGame);
 		toMenu.triggerScriptsMethod = "TriggerMain";
 		restart.gameObject.SetActive(false);

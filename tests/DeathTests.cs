@@ -4,9 +4,9 @@ using Xunit;
 public class DeathTests : Launch
 {
 	/// <summary>A run that ends on a barrier's spikes.</summary>
-	void Die()
+	void Die(bool editor = false)
 	{
-		Play();
+		Play(editor);
 		Spawn("barrier", 3);
 		Do("wait 0.3");
 		Assert.True(SceneEndGame.IsPlayerDead());
@@ -57,6 +57,18 @@ public class DeathTests : Launch
 		Assert.NotNull(Find("PlayButton"));
 		Assert.Null(Find("Dasher"));
 		Assert.Null(Find("DeathScreen"));
+	}
+
+	[Fact]
+	public void InTheEditorSRestartsAfterADeathAndTheNextRunCanEnd()
+	{
+		Die(editor: true);
+		Do("wait 3", "keydown S", "keyup S", "wait 1");
+		Assert.False(SceneEndGame.IsPlayerDead());
+		Assert.NotNull(Find("hordeDust"));
+		Spawn("barrier", 3);
+		Do("wait 0.3");
+		Assert.True(SceneEndGame.IsPlayerDead());
 	}
 
 	[Fact]

@@ -65,9 +65,11 @@ public class MenuTests : Launch
 	public void SettingsOpenAndCloseAndKeysPressButtons()
 	{
 		Menu(editor: true);
-		Do("tap SettingsButton", "wait 0.1");
+		Do("tap SettingsButton");
 		Assert.NotNull(Find("Settings"));
 		Do("tap BackButton", "wait 0.02");
+		Assert.Null(Find("Settings"));
+		Do("keydown None");
 		Assert.Null(Find("Settings"));
 		Do("keydown Return");
 		Assert.True(Global.inputController.allowSwipe);
