@@ -22,7 +22,7 @@ public class GooglePlayButtonRequest : MonoBehaviour {
 		} else if (showAchievements) {
 			Global.googlePlay.ShowAchievements();
 		} else if (postScore) {
-			Global.googlePlay.ShowLeaderboard();
+			Global.googlePlay.PostScore(PlayerPrefs.GetFloat("TOP_DISTANCE"));
 		}
 	}
 }

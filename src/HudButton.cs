@@ -20,6 +20,7 @@ public class HudButton : MonoBehaviour {
 	/// </summary>
 	void OnEnable () {
 		if (Input.touchCount > 0) {
+			allowTouch = false;
 			StartCoroutine("WaitForUntouch");
 		} else {
 			allowTouch = true;

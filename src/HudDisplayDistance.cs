@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class HudDisplayDistance : MonoBehaviour {
 	
@@ -9,7 +10,7 @@ public class HudDisplayDistance : MonoBehaviour {
 	
 	void FixedUpdate () {
 		if (!SceneEndGame.IsPlayerDead()) {
-			string text = "" + Camera.main.transform.position.x;
+			string text = Camera.main.transform.position.x.ToString(CultureInfo.InvariantCulture);
 			// Splits on '.'; a whole number such as 12 is given a fraction part of 0.
 			string[] display = (text + ".0").Split("."[0]);
 			
@@ -27,7 +28,7 @@ public class HudDisplayDistance : MonoBehaviour {
 	
 	void OnEnable () {
 		last = 0;
-		string text = "" + Camera.main.transform.position.x;
+		string text = Camera.main.transform.position.x.ToString(CultureInfo.InvariantCulture);
 		string[] display = (text + ".0").Split("."[0]);
 		
 		baseText.text = display[0];

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class HudDisplaySpeed : MonoBehaviour {
 	
@@ -16,7 +17,7 @@ public class HudDisplaySpeed : MonoBehaviour {
 	void FixedUpdate () {
 		if (!displayTopSavedVelocity) {
 			if (!displayTopVelocity && !displayTopVelocityFromGlobal) {
-				string text = "" + Camera.main.transform.position.x;
+				string text = Camera.main.transform.position.x.ToString(CultureInfo.InvariantCulture);
 				string[] display = (text + ".0").Split("."[0]);
 				
 				baseText.text = display[0];
@@ -28,7 +29,7 @@ public class HudDisplaySpeed : MonoBehaviour {
 						topSpeed = Camera.main.transform.position.x;
 						Global.topScore = topSpeed;
 						
-						string text = "" + Camera.main.transform.position.x;
+						string text = Camera.main.transform.position.x.ToString(CultureInfo.InvariantCulture);
 						string[] display = (text + ".0").Split("."[0]);
 						
 						baseText.text = display[0];
@@ -36,7 +37,7 @@ public class HudDisplaySpeed : MonoBehaviour {
 					}
 				}
 				if (displayTopVelocityFromGlobal) {
-					string text = "" + Global.topScore;
+					string text = Global.topScore.ToString(CultureInfo.InvariantCulture);
 					string[] display = (text + ".0").Split("."[0]);
 					
 					baseText.text = display[0];
@@ -55,7 +56,7 @@ public class HudDisplaySpeed : MonoBehaviour {
 				PlayerPrefs.SetFloat("TOPSCORE",Global.topScore);
 					PlayerPrefs.Save();
 			}
-			string text = "" + PlayerPrefs.GetFloat("TOPSCORE");
+			string text = PlayerPrefs.GetFloat("TOPSCORE").ToString(CultureInfo.InvariantCulture);
 			string[] display = (text + ".0").Split("."[0]);
 			
 			baseText.text = display[0];

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public class HudDistanceScore : MonoBehaviour {
 	
@@ -20,7 +21,7 @@ public class HudDistanceScore : MonoBehaviour {
 			float distance = PlayerPrefs.GetFloat("TOP_DISTANCE");
 			// Zero means nothing has been saved yet, so the existing text is left as it is.
 			if (distance != 0) {
-				string[] text = (distance + ".0").Split("."[0]);
+				string[] text = (distance.ToString(CultureInfo.InvariantCulture) + ".0").Split("."[0]);
 				baseText.text = text[0];
 				subText.text = "." + text[1];
 			}

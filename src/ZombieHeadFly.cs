@@ -18,7 +18,7 @@ public class ZombieHeadFly : MonoBehaviour
 	
 	void OnEnable()
 	{
-		
+		killcount = 0;
 		
 		Rigidbody2D body = GetComponent <Rigidbody2D>();
 		// The int Random.Range excludes its top, so vx is 5..14, vy is 5..9 and spin is 500..999.

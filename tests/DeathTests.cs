@@ -15,6 +15,7 @@ public class DeathTests : Launch
 	[Fact]
 	public void TheSpikesEndTheRunAndTheDeathScreenFollows()
 	{
+		CommaDecimals();
 		Die();
 		Assert.True(Find("RedHaze").GetComponent<Renderer>().enabled);
 		Assert.True(Global.dasher.GetComponent<Animation>().IsPlaying("die"));

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -65,6 +66,14 @@ public abstract class Launch : IDisposable
 	protected void SwipeUp() { Do("touch 640 200", "touch 640 400"); }
 	protected void SwipeDown() { Do("touch 640 400", "touch 640 200"); }
 
+	/// <summary>A device whose locale writes decimals with a comma, until the test ends.</summary>
+	protected static void CommaDecimals()
+	{
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		CultureInfo.CurrentCulture = comma;
+	}
+
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 	protected static float X(string name) { return Find(name).transform.position.x; }
 	protected static float Y(string name) { return Find(name).transform.position.y; }
@@ -73,6 +82,7 @@ public abstract class Launch : IDisposable
 	public void Dispose()
 	{
 		File.Delete(prefs);
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Assert.Equal(0, Engine.Exceptions);
 	}
 }

@@ -24,6 +24,7 @@ public class RunTests : Launch
 	[Fact]
 	public void TheRunScrollsFasterAndTheTextsCountUp()
 	{
+		CommaDecimals();
 		Menu();
 		Do("tap PlayButton");
 		Assert.Equal("0", Text("DistanceWhole"));
